@@ -20,11 +20,10 @@ public class Add_Force : MonoBehaviour {
 
     void Start () {
 
-        StartCoroutine(abc());
     }
 
     /// <summary>
-    /// On first activation both OnEnable and Start run, so two coroutines start.
+    /// Runs on every activation, the first one included, so the push starts only here.
     /// </summary>
     void OnEnable()
     {

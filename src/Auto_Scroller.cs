@@ -12,14 +12,15 @@ public class Auto_Scroller : MonoBehaviour
 
     private void OnEnable()
     {
-        // Runs on every enable, but the return sweep in Start runs only once.
+        // Runs on every enable: the forward sweep, then the return sweep.
         StartCoroutine(AutoScroll(gameObject.GetComponent<ScrollRect>(), 0, 1, 1.5f));
+        StartCoroutine(Scroll_Back());
     }
 
     /// <summary>
     /// 1.5 s here plus the 0.5 s wait inside starts the return at 2 s, when the forward sweep ends.
     /// </summary>
-    IEnumerator Start()
+    IEnumerator Scroll_Back()
     {      
         yield return new WaitForSeconds(1.5f);
         StartCoroutine(AutoScrollBack(gameObject.GetComponent<ScrollRect>(), 1, 0, 1.5f));

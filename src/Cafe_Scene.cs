@@ -180,9 +180,9 @@ public class Cafe_Scene : MonoBehaviour {
         yield return new WaitForSeconds(1.5f);
         Debug.Log("yeh m in star machine");
         GameObject.Find("salt").GetComponent<BoxCollider>().enabled = true;
-        GameObject.Find("salt").GetComponent<DragForMixing>().shouldDrag = true;
+        GameObject.Find("salt").GetComponent<Drag>().shouldDrag = true;
         GameObject.Find("pop_pack").GetComponent<BoxCollider>().enabled = true;
-        GameObject.Find("pop_pack").GetComponent<DragForMixing>().shouldDrag = true;
+        GameObject.Find("pop_pack").GetComponent<Drag>().shouldDrag = true;
         GameObject.Find("hand1").GetComponent<SpriteRenderer>().sortingOrder = 100;
         GameObject.Find("hand2").GetComponent<SpriteRenderer>().sortingOrder = 100;
     }

@@ -211,7 +211,7 @@ public class Drag_Generic : MonoBehaviour {
 
 			float dist;
 
-			dist = Vector2.Distance(gameObject.transform.position, targetObject.transform.localPosition);
+			dist = Vector2.Distance(gameObject.transform.position, targetObject.transform.position);
 
 			// Snaps when the piece is within 0.08 units of the target.
 			if (dist < 0.08)

@@ -38,6 +38,6 @@ public class Main_Menu : MonoBehaviour
 
     void RateUs()
     {
-        Application.OpenURL("");
+        Application.OpenURL(AdsIds.appId);
     }
 }

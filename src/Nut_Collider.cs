@@ -74,7 +74,7 @@ public class Nut_Collider : MonoBehaviour
                 }
                 else
                 {
-                    col.gameObject.transform.DOMove(new Vector2(7f, 0f), 0.5f);
+                    Stairs_Done(col);
                 }
             }
 
@@ -99,19 +99,25 @@ public class Nut_Collider : MonoBehaviour
                     }
                     else
                     {
-                        // The left nut finishing second ends the repair: it plays the sounds,
-                        // shows the hints and popup animation, and sets For_Next.stairsFlag.
-                        TS.Sound_Manager.New_Stars();
-                        TS.Sound_Manager.Great();
-                        TS.Sound_Manager.Taske_Complete();
-                        col.gameObject.transform.DOMove(new Vector2(7f, 0f), 0.5f);
-                        FindObjectOfType<Repair_Scene>().Indications.SetActive(true);
-                    FindObjectOfType<Repair_Scene>().RepairPopup.GetComponent<Animator>().enabled = true;
-                    FindObjectOfType<For_Next>().stairsFlag = true;
-
+                        Stairs_Done(col);
                     }
                 }
         }
           
+    }
+
+    /// <summary>
+    /// Whichever nut is tightened second ends the repair: it plays the sounds, sends the tool off,
+    /// shows the hints and popup animation, and sets For_Next.stairsFlag.
+    /// </summary>
+    void Stairs_Done(Collider col)
+    {
+        TS.Sound_Manager.New_Stars();
+        TS.Sound_Manager.Great();
+        TS.Sound_Manager.Taske_Complete();
+        col.gameObject.transform.DOMove(new Vector2(7f, 0f), 0.5f);
+        FindObjectOfType<Repair_Scene>().Indications.SetActive(true);
+        FindObjectOfType<Repair_Scene>().RepairPopup.GetComponent<Animator>().enabled = true;
+        FindObjectOfType<For_Next>().stairsFlag = true;
     }
 }

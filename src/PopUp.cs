@@ -21,9 +21,9 @@ public class PopUp : MonoBehaviour
     }
     void OnDisable()
     {
-        // Stops the tween and restores unit scale so a disable never leaves the object
+        // Stops this object's tween and restores unit scale so a disable never leaves the object
         // half-scaled.
-        iTween.Stop();
+        iTween.Stop(gameObject);
         transform.localScale =Vector3.one;
     }
 }

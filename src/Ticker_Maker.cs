@@ -13,6 +13,8 @@ public class Ticker_Maker : MonoBehaviour
     public GameObject blockObject;
     public GameObject Ticket;
     public GameObject Next;
+    // The customer being served, whose wanted values the ticket is checked against.
+    public Character_Info customer;
     // Use this for initialization
     IEnumerator Start()
     {
@@ -36,6 +38,7 @@ public class Ticker_Maker : MonoBehaviour
     /// </summary>
     public IEnumerator Customer_In(GameObject ob)
     {
+        customer = ob.GetComponent<Character_Info>();
         ob.transform.DOMove(new Vector2(0f, -0.86f), 1f);
         yield return new WaitForSeconds(1f);
         ob.transform.GetChild(0).gameObject.transform.DOScale(new Vector2(1, 1), 0.5f);
@@ -48,6 +51,44 @@ public class Ticker_Maker : MonoBehaviour
     void Update()
     {
 
+    }
+
+    /// <summary>
+    /// ticket_sel's button: hides ticket_sel and shows a new, blank ticket that can be dragged.
+    /// </summary>
+    void New_Ticket()
+    {
+        GameObject.Find("ticket_sel").GetComponent<BoxCollider>().enabled = false;
+        GameObject.Find("ticket_sel").GetComponent<SpriteRenderer>().enabled = false;
+        Ticket.GetComponent<SpriteRenderer>().enabled = true;
+        for (int i = 0; i < 3; i++)
+        {
+            Ticket.transform.GetChild(i).gameObject.GetComponent<SpriteRenderer>().enabled = true;
+        }
+        Ticket.GetComponent<BoxCollider>().enabled = true;
+        if (!Ticket.GetComponent<Drag>())
+        {
+            Ticket.AddComponent<Drag>();
+        }
+        GameManager.Instance.IsCorrectFormate = false;
+        GameManager.Instance.IsCorrectMovie = false;
+        GameManager.Instance.IsCorrectSeat = false;
+    }
+
+    // The choice buttons' On Click, each with the chosen value.
+    public void Select_Formate(string formate)
+    {
+        GameManager.Instance.IsCorrectFormate = formate == customer.formate;
+    }
+
+    public void Select_Movie(string movie)
+    {
+        GameManager.Instance.IsCorrectMovie = movie == customer.movie;
+    }
+
+    public void Select_Seat(string seat)
+    {
+        GameManager.Instance.IsCorrectSeat = seat == customer.seat;
     }
 
     void Next1()
