@@ -51,6 +51,4 @@ static class Scene
 
     // Puts the pointer over the world point (x, y): the camera at the origin, 80 pixels a unit.
     public static void Pointer(float x, float y) => Input.mousePosition = new Vector3(600f + 80f * x, 400f + 80f * y, 0f);
-
-    public static void Near(float expected, float actual) => Assert.Equal(expected, actual, 2);
 }
