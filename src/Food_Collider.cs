@@ -7,11 +7,7 @@ using DG.Tweening;
 /// </summary>
 public class Food_Collider : MonoBehaviour {
     public GameObject foodWanted;
-	// Use this for initialization
-	void Start () {
-		
-	}
-	
+
 	void OnTriggerEnter (Collider col) {
         if (col.gameObject == foodWanted)
         {

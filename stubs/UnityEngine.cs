@@ -132,7 +132,6 @@ namespace UnityEngine
         public static T FindObjectOfType<T>() where T : Object =>
             Engine.objects.Where(g => g.activeInHierarchy).Select(g => g.GetComponent<T>()).FirstOrDefault(c => c != null);
 
-        public override string ToString() => name;
     }
 
     public class GameObject : Object
@@ -143,7 +142,6 @@ namespace UnityEngine
         public Transform transform { get; }
         public bool activeSelf { get; private set; } = true;
         public bool activeInHierarchy => activeSelf && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
-        public GameObject gameObject => this;
 
         public GameObject(string name = "New Game Object")
         {
@@ -227,11 +225,7 @@ namespace UnityEngine
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
 
-        public string tag
-        {
-            get { return gameObject.tag; }
-            set { gameObject.tag = value; }
-        }
+        public string tag => gameObject.tag;
 
         public T GetComponent<T>() where T : Object => gameObject.GetComponent<T>();
 
