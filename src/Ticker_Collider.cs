@@ -48,10 +48,10 @@ public class Ticker_Collider : MonoBehaviour
                 if (next_customer > 0)
                 {
                     FindObjectOfType<Ticker_Maker>().characters[next_customer].SetActive(true);
-                    StartCoroutine(FindObjectOfType<Ticker_Maker>().Customer_In(FindObjectOfType<Ticker_Maker>().characters[next_customer]));
+                    FindObjectOfType<Ticker_Maker>().StartCoroutine(FindObjectOfType<Ticker_Maker>().Customer_In(FindObjectOfType<Ticker_Maker>().characters[next_customer]));
                     yield return new WaitForSeconds(1.5f);
-                    // The served customer is deactivated only after the next one's entry has had
-                    // 1.5 s to play.
+                    // The served customer is deactivated 1.5 s after the next one starts coming in;
+                    // that entry runs on the Ticker_Maker, so it plays on to its end.
                     gameObject.transform.parent.gameObject.SetActive(false);
                 }
                 else

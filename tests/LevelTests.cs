@@ -11,7 +11,7 @@ public class LevelTests
         info.formate = formate;
         info.movie = movie;
         info.seat = seat;
-        Scene.Make(name + "_bubble", customer.transform, typeof(Animator));
+        Scene.Make(name + "_bubble", customer.transform, typeof(Animator)).GetComponent<Animator>().enabled = false;
         Scene.Make<Ticker_Collider>(name + "_counter", customer.transform).next_customer = next;
         return customer;
     }
@@ -48,6 +48,7 @@ public class LevelTests
         Engine.Run(3f);
         Assert.False(maker.characters[0].activeSelf);
         Assert.Equal("boy", maker.customer.name);
+        Assert.True(maker.characters[1].transform.GetChild(0).GetComponent<Animator>().enabled);
 
         Sell(maker, "2D", "Up", "A1", maker.characters[1].transform.GetChild(1));
         Assert.Equal(100, Scene.Order("indi"));
