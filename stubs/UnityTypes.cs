@@ -37,6 +37,8 @@ namespace UnityEngine
 
     public struct Quaternion
     {
+        // The turn as Euler angles; identity is no turn.
+        public Vector3 eulerAngles;
         public static Quaternion identity => new Quaternion();
     }
 
