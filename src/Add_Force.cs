@@ -50,7 +50,7 @@ public class Add_Force : MonoBehaviour {
         {
 
             rb2D = gameObject.GetComponent<Rigidbody2D>();
-            rb2D.AddForce(Vector3.forward * forceVal);
+            rb2D.AddForce(Vector2.up * forceVal);
         }
         // The object fades for 0.5 s after 3 s and is then hidden.
         yield return new WaitForSeconds(3f);

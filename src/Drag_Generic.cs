@@ -58,6 +58,9 @@ public class Drag_Generic : MonoBehaviour {
 
 	public float Peek_Val;
 
+	// Set when the part's reaction past Peek_Val has run, so it runs once and not on every drag frame.
+	private bool peeked;
+
 	void OnMouseDown() {
 
 
@@ -102,8 +105,9 @@ public class Drag_Generic : MonoBehaviour {
 		// Scene-specific reactions, matched by object name, fire once world x passes Peek_Val.
 		if(transform.name=="stair_damage")
 		{
-			if (gameObject.transform.position.x >= Peek_Val)
+			if (!peeked && gameObject.transform.position.x >= Peek_Val)
 			{
+				peeked = true;
 
 				GameObject.Find("hand3").GetComponent<SpriteRenderer>().sortingOrder = 100;
 
@@ -124,8 +128,9 @@ public class Drag_Generic : MonoBehaviour {
 		}
 		if (transform.name == "camera_lense")
 		{
-			if (gameObject.transform.position.x >= Peek_Val)
+			if (!peeked && gameObject.transform.position.x >= Peek_Val)
 			{
+				peeked = true;
 
                 GameObject.Find("hand3").GetComponent<SpriteRenderer>().sortingOrder = -10;
                 gameObject.GetComponent<SpriteRenderer>().DOFade(0, 0.5f);
@@ -137,8 +142,9 @@ public class Drag_Generic : MonoBehaviour {
 		}
 		if (transform.name == "chair")
 		{
-			if (gameObject.transform.position.x <= Peek_Val)
+			if (!peeked && gameObject.transform.position.x <= Peek_Val)
 			{
+				peeked = true;
 				Sound_Manager.Drop_Sound();
 				// Disabling its own collider stops the chair from being grabbed again.
 				gameObject.GetComponent<BoxCollider>().enabled = false;

@@ -48,6 +48,7 @@ public class GetSplashLink : MonoBehaviour {
             }
 
         }
+        www.Dispose();
 
     }
 

@@ -82,6 +82,8 @@ public class MoreGamesForEnd : MonoBehaviour {
 		Texture2D texture = new Texture2D (1, 1);
 		WWW www = new WWW (url);
 		yield return www;
+		// A failed download leaves the icon as it is, not showing an error texture.
+		if (!string.IsNullOrEmpty (www.error)) yield break;
 		www.LoadImageIntoTexture (texture);
 		// The 1x1 texture is resized by LoadImageIntoTexture, and the sprite is then cut to the
 		// full downloaded size with a centred pivot.

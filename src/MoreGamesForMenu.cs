@@ -23,6 +23,9 @@ public class MoreGamesForMenu : MonoBehaviour {
 
 	private bool same;
 
+	// The icon made from the last download: it goes, with its texture, when the next one comes.
+	private Sprite icon;
+
 	private WWW www;
 
 	private Dictionary<string, string> ratingDictionary = new Dictionary<string, string>();
@@ -108,8 +111,16 @@ public class MoreGamesForMenu : MonoBehaviour {
 		Texture2D texture = new Texture2D (1, 1);
 		WWW www = new WWW (url);
 		yield return www;
+		// A failed download leaves the icon as it is, not showing an error texture.
+		if (!string.IsNullOrEmpty (www.error)) yield break;
 		www.LoadImageIntoTexture (texture);
+		www.Dispose ();
 		Sprite image = Sprite.Create (texture, new Rect (0f, 0f, texture.width, texture.height), new Vector2 (0.5f, 0.5f));
 		render.overrideSprite = image;
+		if (icon) {
+			Destroy (icon.texture);
+			Destroy (icon);
+		}
+		icon = image;
 	}
 }

@@ -39,6 +39,7 @@ public class Rating : MonoBehaviour {
             PlayerPrefs.SetString("CanRate", ratingDictionary["CanRate"].ToString());
 
         }
+        www.Dispose();
 
     }
     /// <summary>

@@ -210,12 +210,14 @@ public class LevelTests
         return part;
     }
 
-    // Presses on the part, then drags it by (dx, dy).
+    // Presses on the part, then drags it by (dx, dy) and holds it there 0.3 s.
     static void Pull(Component part, float dx, float dy)
     {
         Scene.Pointer(0f, 0f);
         part.gameObject.SendMessage("OnMouseDown");
         Scene.Pointer(dx, dy);
+        part.gameObject.SendMessage("OnMouseDrag");
+        Engine.Run(0.3f);
         part.gameObject.SendMessage("OnMouseDrag");
         part.gameObject.SendMessage("OnMouseUp");
     }
@@ -290,7 +292,7 @@ public class LevelTests
         Assert.Same(rs.newLense, rs.lenseRenderer.sprite);
         Assert.True(rs.CameraPopup.activeSelf);
         Pull(lens, 1.5f, 0f);
-        Engine.Run(0.6f);
+        Engine.Run(0.25f);
         Assert.Equal(-2.13f, GameObject.Find("camera_lense_new").transform.position.x, 2);
         Assert.Equal(0f, lens.GetComponent<SpriteRenderer>().color.a, 2);
     }

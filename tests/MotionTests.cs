@@ -14,8 +14,11 @@ public class MotionTests
         ball.SetActive(false);
         ball.AddComponent<Add_Force>().forceVal = 10f;
         ball.SetActive(true);
+        GameObject disc = Scene.Make("disc", null, typeof(SpriteRenderer), typeof(Rigidbody2D));
+        disc.AddComponent<Add_Force>().forceVal = 10f;
         Engine.Run(1f);
         Assert.Equal(10f, ball.GetComponent<Rigidbody>().velocity.z);
+        Assert.Equal(10f, disc.GetComponent<Rigidbody2D>().velocity.y);
         ball.transform.position = new Vector3(4f, 4f);
         Engine.Run(2.6f);
         Assert.False(ball.activeSelf);
