@@ -13,9 +13,6 @@ public class Character_Info : MonoBehaviour {
 
 	public string movie;
 
-	public Character_Info()
-	{}
-
 	// Use this for initialization
 	void Start () {
         

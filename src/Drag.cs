@@ -40,11 +40,11 @@ public class Drag : MonoBehaviour
 
     	// Particles and pick sound are optional; if the named objects are missing they stay unset
     	// and the effects are skipped.
-    	if ((bool) GameObject.Find("pick_item"))
+    	if (GameObject.Find("pick_item"))
 
     		Pick_Particles = GameObject.Find("pick_item").GetComponent<ParticleSystem>();
 
-    	if ((bool) GameObject.Find("pick"))
+    	if (GameObject.Find("pick"))
 
     		pickSound = GameObject.Find("pick").GetComponent<AudioSource>();
     }

@@ -12,7 +12,7 @@ public class FinalScene : MonoBehaviour {
 	/// </summary>
 	public void AddMask(float x, float y) {
 		
-		GameObject depthMask = (GameObject) Instantiate(GameObject.Find("DepthMask"), new Vector3(x, y, 0), Quaternion.identity);
+		Instantiate(GameObject.Find("DepthMask"), new Vector3(x, y, 0), Quaternion.identity);
 		
 	}
 	

@@ -37,14 +37,14 @@ public class GetSplashLink : MonoBehaviour {
         if (string.IsNullOrEmpty(www.error))
         {
             ratingDictionary = manipulateXMLString(www.text);
-            PlayerPrefs.SetString("CanshowCustomPopup", ratingDictionary["CanshowCustomPopup"].ToString());
+            PlayerPrefs.SetString("CanshowCustomPopup", ratingDictionary["CanshowCustomPopup"]);
             // Keys Game1Url..Game7Url and Image1Url..Image7Url must all be present. A missing key
             // throws KeyNotFoundException partway through, and the pairs after it keep their old
             // values.
             for (int i = 1; i <=7; i++)
             {
-                PlayerPrefs.SetString("Game" + i + "Url", ratingDictionary["Game" + (i) + "Url"].ToString());
-                PlayerPrefs.SetString("Image" + i + "Url", ratingDictionary["Image" + (i) + "Url"].ToString());
+                PlayerPrefs.SetString("Game" + i + "Url", ratingDictionary["Game" + i + "Url"]);
+                PlayerPrefs.SetString("Image" + i + "Url", ratingDictionary["Image" + i + "Url"]);
             }
 
         }

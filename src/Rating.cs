@@ -36,7 +36,7 @@ public class Rating : MonoBehaviour {
 
 
             // A response without a CanRate key throws KeyNotFoundException, and nothing is stored.
-            PlayerPrefs.SetString("CanRate", ratingDictionary["CanRate"].ToString());
+            PlayerPrefs.SetString("CanRate", ratingDictionary["CanRate"]);
 
         }
         www.Dispose();
