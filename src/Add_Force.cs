@@ -27,7 +27,7 @@ public class Add_Force : MonoBehaviour {
     /// </summary>
     void OnEnable()
     {
-        StartCoroutine(abc());
+        StartCoroutine(Push_And_Fade());
     }
 
     // Update is called once per frame
@@ -35,7 +35,7 @@ public class Add_Force : MonoBehaviour {
 	
 	}
 
-    IEnumerator abc()
+    IEnumerator Push_And_Fade()
     {
        
         oldTransform = gameObject.transform.position;

@@ -75,13 +75,13 @@ public class Rating : MonoBehaviour {
                 if (s.Contains("</dict>"))
                 {
                     int index = s.IndexOf("</");
-                    string MovieValue = s;
+                    string StringValue = s;
 
                     if (index > 0)
                     {
-                        MovieValue = MovieValue.Substring(0, index);
-                        MovieValue = MovieValue.Trim();
-                        Valuelist_Data.Add(MovieValue);
+                        StringValue = StringValue.Substring(0, index);
+                        StringValue = StringValue.Trim();
+                        Valuelist_Data.Add(StringValue);
                     }
                 }
                 else
