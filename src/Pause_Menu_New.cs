@@ -110,7 +110,7 @@ public class Pause_Menu_New : MonoBehaviour {
     IEnumerator w_rate()
     {
         yield return new WaitForSeconds(0.5f);
-        Application.OpenURL("https://play.google.com/store/apps/details?id=com.galmerix.universal.usa.city.cinema.manager.movie.booking.game");
+        Application.OpenURL(AdsIds.appId);
     }
 
     IEnumerator w_back()
