@@ -3,7 +3,6 @@
 // script added to its target; it runs with the engine's frames and removes itself when it ends.
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 
@@ -11,9 +10,8 @@ public class iTween : MonoBehaviour
 {
     public enum EaseType { linear, spring }
 
-    public enum LoopType { none, pingPong }
+    public enum LoopType { pingPong }
 
-    static readonly List<iTween> running = new List<iTween>();
     string kind;
     Hashtable args;
     float time, delay, elapsed;
@@ -34,17 +32,10 @@ public class iTween : MonoBehaviour
 
     public static void RotateTo(GameObject target, Hashtable args) => Launch(target, "rotate", args);
 
-    // Ends every tween in the scene, or those of one object, where they stand.
-    public static void Stop()
-    {
-        foreach (iTween tween in running.ToArray()) Destroy(tween);
-        running.Clear();
-    }
-
+    // Ends the object's tweens where they stand.
     public static void Stop(GameObject target)
     {
-        foreach (iTween tween in running.Where(t => t.gameObject == target).ToArray()) Destroy(tween);
-        running.RemoveAll(t => !t);
+        foreach (iTween tween in target.components.OfType<iTween>().ToArray()) Destroy(tween);
     }
 
     static void Launch(GameObject target, string kind, Hashtable args)
@@ -53,8 +44,6 @@ public class iTween : MonoBehaviour
         tween.kind = kind;
         tween.args = args;
         tween.delay = args.Contains("delay") ? Convert.ToSingle(args["delay"]) : 0f;
-        running.RemoveAll(t => !t);
-        running.Add(tween);
     }
 
     void Update()
